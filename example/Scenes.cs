@@ -12,9 +12,9 @@ public static class Scenes
     static void Level()
     {
         GameObject player = new GameObject("Player") { tag = "Player" };
+        userGUI gui = player.AddComponent<userGUI>();
         character cCon = player.AddComponent<character>();
         cCon.uCharControler = player.AddComponent<CharacterController>();
-        userGUI gui = player.AddComponent<userGUI>();
         MouseLook m1 = player.AddComponent<MouseLook>();
         GameObject cam = new GameObject("Main Camera");
         cam.transform.localPosition = new Vector3(0, 1, 0);

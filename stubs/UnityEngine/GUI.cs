@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine's immediate-mode GUI: each call records what it drew, in screen coordinates.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -71,8 +72,9 @@ namespace UnityEngine
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
             Rect r = Place(position);
+            // The thumb, 10 wide, stops at either end.
             if (Hit(r))
-                value = leftValue + (clickX - r.x) / r.width * (rightValue - leftValue);
+                value = leftValue + Math.Clamp((clickX - r.x - 5) / (r.width - 10), 0, 1) * (rightValue - leftValue);
             Record("Slider", r, value.ToString(CultureInfo.InvariantCulture));
             return value;
         }
