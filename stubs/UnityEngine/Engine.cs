@@ -9,7 +9,7 @@ namespace UnityEngine
     // The host's controls, for the program that plays the part of Unity's player.
     public static class Engine
     {
-        public const float FrameStep = 0.02f;
+        const float FrameStep = 0.02f;
         public static readonly List<GameObject> Scene = new List<GameObject>();
         public static bool Quit;
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
