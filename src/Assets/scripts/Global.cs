@@ -1,4 +1,3 @@
-using System.Net.Security;
 using UnityEngine;
 
 public class Global : MonoBehaviour {
