@@ -20,7 +20,7 @@ public class mainmenu : MonoBehaviour {
     void OnGUI()
     {
         /// Отображается версия проекта
-        GUI.Label(new Rect(20, Screen.height - 40, 100, 40), "Версия: " + version.ToString());
+        GUI.Label(new Rect(20, Screen.height - 40, 100, 40), "Версия: " + version);
         /// Если открыто окно "0"
         if (window == 0)
         {
