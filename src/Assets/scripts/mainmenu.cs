@@ -141,8 +141,7 @@ public class mainmenu : MonoBehaviour {
             GUI.Label(new Rect(25, 20, 100, 140), "Громкость:");
             /// А также делается так, что есть ползунок, отвечающий за громкость в самом игре
             AudioListener.volume = _FloatVolume = GUI.HorizontalSlider(new Rect(100, 26, 200, 20), _FloatVolume, 0.0f, 1.0f);
-            float _GlobalVolume = _FloatVolume * 100;
-            IntVolume = (int)_GlobalVolume;
+            IntVolume = (int)(_FloatVolume * 100);
             GUI.Label(new Rect(330, 20, 50, 40), IntVolume.ToString() + "%");
             if (GUI.Button(new Rect(100, 350, 200, 40), "Назад"))
             {

@@ -173,8 +173,7 @@ public class userGUI : MonoBehaviour {
                 GUI.Box(new Rect(0, 0, 400, 400), "");
                 GUI.Label(new Rect(25, 20, 100, 140), "Громкость:");
                 AudioListener.volume = _FloatVolume = GUI.HorizontalSlider(new Rect(100, 26, 200, 20), _FloatVolume, 0.0f, 1.0f);
-                float _GlobalVolume = _FloatVolume * 100;
-                IntVolume = (int)_GlobalVolume;
+                IntVolume = (int)(_FloatVolume * 100);
                 GUI.Label(new Rect(330, 20, 50, 40), IntVolume.ToString() + "%");
                 if (GUI.Button(new Rect(100, 350, 200, 40), "Назад"))
                 {
